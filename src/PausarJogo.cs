@@ -1,5 +1,4 @@
 using UnityEngine;
-using Language;
 
 /// <summary>
 /// Pauses by deactivating every asteroid and the listed objects, then hands both lists to the

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Language;
 
 /// <summary>
 /// Reactivates whatever the pause button turned off, then removes the pause menu.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Language;
 
 /// <summary>
 /// Button that swaps the screens back to the main menu by playing the exit, enter and fade-out
