@@ -201,7 +201,7 @@ public static class Scenes
         GameObject touch = Prefab("ExplosaoToque", 0f, 0f);
         Sprite(touch, 32f);
 
-        GameObject giant = Prefab("Asteroid Gigante", 0f, 480f);
+        GameObject giant = Prefab("Asteroid Gigante", 0f, 480f, 1f);
         giant.tag = "Asteroid";
         Sprite(giant, 256f, 256f);
         giant.AddComponent<Rigidbody>();

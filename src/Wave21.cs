@@ -46,8 +46,8 @@ public class Wave21 : AsteroidWave {
 				g.AddComponent<Simples>().velocidadeDescida = -15f;				
 			} else if(i == 5) {
 				gerenciador.repeticaoWave++;
-				Copiar(gameObject.AddComponent<Wave1>());
 				tempoTotalInicioWave = 0f;
+				Copiar(gameObject.AddComponent<Wave1>());
 				gerenciador.repetirAsteroidGigante = true;
 				Instantiate(asteroidGigante);
 				Destroy (this);

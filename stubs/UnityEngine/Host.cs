@@ -102,7 +102,7 @@ namespace UnityEngine
         static void StartDue()
         {
             MonoBehaviour[] due;
-            while ((due = Live(typeof(MonoBehaviour)).Cast<MonoBehaviour>().Where(b => b.awoken && !b.started).ToArray()).Length > 0)
+            while ((due = Live(typeof(MonoBehaviour)).Cast<MonoBehaviour>().Where(b => b.awoken && !b.started && !Doomed(b)).ToArray()).Length > 0)
             {
                 foreach (MonoBehaviour behaviour in due)
                 {
@@ -111,6 +111,9 @@ namespace UnityEngine
                 }
             }
         }
+
+        /// <summary>A script already destroyed in this frame gets no Start.</summary>
+        static bool Doomed(MonoBehaviour b) { return doomed.Contains(b) || doomed.Contains(b.gameObject); }
 
         static void Each(string message)
         {
