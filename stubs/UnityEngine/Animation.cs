@@ -71,8 +71,6 @@ namespace UnityEngine
         public bool playAutomatically;
         readonly ClipPlayer player = new ClipPlayer();
 
-        public bool isPlaying { get { return player.isPlaying; } }
-
         public string lastPlayed { get { return player.last == null ? null : player.last.name; } }
 
         public bool Play(string animation)

@@ -318,14 +318,14 @@ namespace UnityEngine
                 foreach (Transform child in g.transform.children.ToArray()) DestroyNow(child.gameObject);
                 foreach (Component c in g.components.ToArray()) if (!(c is Transform)) DestroyNow(c);
                 g.transform.parent = null;
-                g.destroyed = g.transform.destroyed = true;
                 objects.Remove(g);
+                g.destroyed = g.transform.destroyed = true;
             }
             else if (obj is Component component && !(component is Transform))
             {
                 if (component is MonoBehaviour behaviour && behaviour.awoken) Call(behaviour, "OnDestroy");
-                component.destroyed = true;
                 component.gameObject.components.Remove(component);
+                component.destroyed = true;
             }
         }
     }
