@@ -35,7 +35,11 @@ namespace UnityEngine
 
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 
-        public override string ToString() { return "(" + x.ToString("0.#") + ", " + y.ToString("0.#") + ", " + z.ToString("0.#") + ")"; }
+        public override string ToString()
+        {
+            System.IFormatProvider invariant = System.Globalization.CultureInfo.InvariantCulture;
+            return "(" + x.ToString("0.#", invariant) + ", " + y.ToString("0.#", invariant) + ", " + z.ToString("0.#", invariant) + ")";
+        }
     }
 
     public struct Quaternion
