@@ -1,6 +1,7 @@
 // The host's part, as the Unity editor's scenes and prefabs would hold it: scene 0 Splash, 1 Menu
 // and 2 Jogo, built in code from the scripts' own classes, with the inspector values they read,
 // box sizes, sprite widths and the clips whose events the scripts name. Art is blank.
+using System.Linq;
 using UnityEngine;
 
 public static class Scenes
@@ -44,6 +45,21 @@ public static class Scenes
         var font = go.AddComponent<exSpriteFont>();
         font.text = text;
         return font;
+    }
+
+    /// <summary>The five-slot table: names Nome1..5 at x and scores Score1..5 200 to the right.</summary>
+    static exSpriteFont[][] Table(GameObject parent, float x, float rowHeight, float z)
+    {
+        var names = new exSpriteFont[5];
+        var scores = new exSpriteFont[5];
+        for (int i = 0; i < 5; i++)
+        {
+            names[i] = Text(Obj("Nome" + (i + 1), x, 150f - rowHeight * i, z, parent), "");
+            names[i].gameObject.AddComponent<GetPlayerName>().player = (Player)i;
+            scores[i] = Text(Obj("Score" + (i + 1), x + 200f, 150f - rowHeight * i, z, parent), "0");
+            scores[i].gameObject.AddComponent<GetScorePlayer>().player = (Player)i;
+        }
+        return new[] { names, scores };
     }
 
     static AudioSource Sound(GameObject go, float length, bool playOnAwake)
@@ -127,18 +143,8 @@ public static class Scenes
 
         GameObject scores = Obj("Scores", 0f, 0f);
         Animation scoresAnimation = Clips(scores, Clip("EntrarNaTela", "AtivarFadeIn"), Clip("SairDaTela"));
-        var entries = new Animation[10];
-        for (int i = 0; i < 5; i++)
-        {
-            GameObject name = Obj("Nome" + (i + 1), 150f, 150f - 60f * i, 0f, scores);
-            Text(name, "");
-            name.AddComponent<GetPlayerName>().player = (Player)i;
-            entries[2 * i] = Clips(name, Clip("FadeInScore"), Clip("FadeOutScore"));
-            GameObject score = Obj("Score" + (i + 1), 350f, 150f - 60f * i, 0f, scores);
-            Text(score, "0");
-            score.AddComponent<GetScorePlayer>().player = (Player)i;
-            entries[2 * i + 1] = Clips(score, Clip("FadeInScore"), Clip("FadeOutScore"));
-        }
+        Animation[] entries = Table(scores, 150f, 60f, 0f).SelectMany(column => column)
+            .Select(entry => Clips(entry.gameObject, Clip("FadeInScore"), Clip("FadeOutScore"))).ToArray();
         scores.AddComponent<AtivarFadeInScores>().objetosParaFadeIn = entries;
         var back = Button<VoltarMenuPrincipal>("btnVoltar", 250f, -250f, 0f, scores, "RetornarMenu");
         back.objetosParaSairDaTela = new[] { scoresAnimation };
@@ -236,17 +242,9 @@ public static class Scenes
         GameObject screen = Prefab("TelaGameOver", 0f, 0f, -2f);
         Clips(screen, Clip("FadeIn"));
         var gameOver = screen.AddComponent<GameOver>();
-        gameOver.scores = new exSpriteFont[5];
-        gameOver.players = new exSpriteFont[5];
-        for (int i = 0; i < 5; i++)
-        {
-            GameObject name = Obj("Nome" + (i + 1), -100f, 150f - 50f * i, -2f, screen);
-            gameOver.players[i] = Text(name, "");
-            name.AddComponent<GetPlayerName>().player = (Player)i;
-            GameObject score = Obj("Score" + (i + 1), 100f, 150f - 50f * i, -2f, screen);
-            gameOver.scores[i] = Text(score, "0");
-            score.AddComponent<GetScorePlayer>().player = (Player)i;
-        }
+        exSpriteFont[][] table = Table(screen, -100f, 50f, -2f);
+        gameOver.players = table[0];
+        gameOver.scores = table[1];
         gameOver.textoPlayerNameGameOver = Text(Obj("NomeJogador", 0f, -120f, -2f, screen), "");
         gameOver.textoScoreGameOver = Text(Obj("PontuacaoFinal", 0f, -160f, -2f, screen), "");
         Button<ReplayGame>("btnReplay", -150f, -250f, -2f, screen, "ReplayLevel");
