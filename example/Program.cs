@@ -20,7 +20,7 @@ public class Commands
         while (!Host.quit && (line = Console.ReadLine()) != null && commands.Run(line)) { }
     }
 
-    /// <summary>tap NAME, click NAME, key KEY, type TEXT, wait SECONDS, show or quit; false on quit.</summary>
+    /// <summary>tap NAME or X Y, click NAME or X Y, key KEY, type TEXT, wait SECONDS, show or quit; false on quit.</summary>
     public bool Run(string line)
     {
         int space = line.IndexOf(' ');
@@ -69,16 +69,25 @@ public class Commands
         for (int i = 0; i < count && !Host.quit; i++) Host.Step();
     }
 
-    /// <summary>A tap (through TouchInput) or a click (OnMouseDown) at the object's place on screen.</summary>
-    void Touch(string verb, string name)
+    /// <summary>A tap (through TouchInput) or a click (OnMouseDown) at the world point X Y, or at the
+    /// object's place on screen.</summary>
+    void Touch(string verb, string argument)
     {
-        GameObject target = GameObject.Find(name);
-        if (target == null)
+        Vector3 world;
+        string[] numbers = argument.Split(' ');
+        float x, y;
+        if (numbers.Length == 2 && Number(numbers[0], out x) && Number(numbers[1], out y)) world = new Vector3(x, y, 0);
+        else
         {
-            output.WriteLine("no active object " + name);
-            return;
+            GameObject target = GameObject.Find(argument);
+            if (target == null)
+            {
+                output.WriteLine("no active object " + argument);
+                return;
+            }
+            world = target.transform.position;
         }
-        Vector3 screen = Camera.main.WorldToScreenPoint(target.transform.position);
+        Vector3 screen = Camera.main.WorldToScreenPoint(world);
         if (verb == "tap")
         {
             Host.Tap(screen);
@@ -89,6 +98,11 @@ public class Commands
             Host.Click(screen);
             Frames(1);
         }
+    }
+
+    static bool Number(string text, out float value)
+    {
+        return float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
     }
 
     /// <summary>The scene's name, then each active object: name, position, text, last clip, muted.</summary>
