@@ -11,6 +11,15 @@ public class JobTests : Play
     [Fact]
     public void Splash_starts_muted_as_saved_and_loads_the_menu_after_four_seconds()
     {
+        var log = new System.IO.StringWriter();
+        System.IO.TextWriter error = System.Console.Error;
+        System.Console.SetError(log);
+        Start();
+        Run("wait 0.1");
+        System.Console.SetError(error);
+        Assert.False(Find("Splash").audio.mute);
+        Assert.Equal("", log.ToString());
+
         Start("soundMute\tTrue");
         Run("wait 3.9");
         Assert.True(Find("Splash").audio.mute);
@@ -73,7 +82,7 @@ public class JobTests : Play
         Wave1 wave = StartGame().GetComponent<Wave1>();
         GameObject simples = Spawn(wave.asteroidPequeno, -200f, 300f);
         simples.AddComponent<Simples>().velocidadeDescida = -30f;
-        GameObject zigzag = Spawn(wave.asteroidPequeno, 400f, 300f);
+        GameObject zigzag = Spawn(wave.asteroidPequeno, -400f, 300f);
         var zig = zigzag.AddComponent<ZigZag>();
         zig.velocidadeMovimentoDescida = -30f;
         zig.velocidadeMovimentoLateral = 40f;
@@ -88,7 +97,7 @@ public class JobTests : Play
         Assert.Equal(40f, System.Math.Abs(sideways));
         Run("wait 0.9");
         Assert.Equal(270f, simples.transform.position.y, 0.7f);
-        Assert.Equal(-sideways, zigzag.rigidbody.velocity.x);
+        Assert.Equal(40f, zigzag.rigidbody.velocity.x);
         Assert.Equal(-30f, zigzag.rigidbody.velocity.y);
         Assert.Equal(-200f, fast.rigidbody.velocity.y);
     }
