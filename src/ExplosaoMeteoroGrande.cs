@@ -18,9 +18,9 @@ public class ExplosaoMeteoroGrande : TouchableObject {
 
     public override void OnTouchDown()
     {
-        // Reads touches[0] directly, so a mouse click through OnMouseDown with no touch throws.
-        Touch toque = Input.touches[0];
-        Vector3 position = Camera.main.ScreenToWorldPoint(toque.position);
+        // A mouse click through OnMouseDown has no touch, so the mouse gives the point.
+        Vector3 toque = Input.touchCount > 0 ? (Vector3)Input.touches[0].position : Input.mousePosition;
+        Vector3 position = Camera.main.ScreenToWorldPoint(toque);
         // The explosion is placed at z 0.5, whatever depth ScreenToWorldPoint returns.
         Instantiate(explosaoToque, new Vector3(position.x, position.y, 0.5f), Quaternion.identity);
     }

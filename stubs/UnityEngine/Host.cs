@@ -79,6 +79,7 @@ namespace UnityEngine
             foreach (Vector2 click in clicks)
             {
                 RaycastHit hit;
+                Input.mousePosition = click;
                 if (Physics.Raycast(Camera.main.ScreenPointToRay(click), out hit, float.PositiveInfinity))
                     Send(hit.collider.gameObject, "OnMouseDown");
             }

@@ -25,6 +25,9 @@ namespace UnityEngine
 
         public static int touchCount { get { return current.Length; } }
 
+        /// <summary>The screen point of the host's last click.</summary>
+        public static Vector3 mousePosition { get; internal set; }
+
         /// <summary>True in the frame after the host pressed the key.</summary>
         public static bool GetKeyDown(KeyCode key) { return System.Array.IndexOf(down, key) >= 0; }
 
