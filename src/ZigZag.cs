@@ -55,6 +55,9 @@ public class ZigZag : ComportamentoAsteroid {
 				if (posicaoXPixel <= 0.15f || posicaoXPixel >= 0.85f  || tempoMudanca > rndTimer)
 				{
 					movimento = (-1) * movimento;
+					// Within an edge zone the move is always inward, however long it takes to leave.
+					if (posicaoXPixel <= 0.15f) movimento = Math.Abs(movimento);
+					if (posicaoXPixel >= 0.85f) movimento = -Math.Abs(movimento);
 					rndTimer = UnityEngine.Random.Range(0.6f, 1.5f);
 					tempoMudanca = 0f;
 				}
