@@ -88,7 +88,7 @@ public class AsteroidWave : MonoBehaviour
 
         // The right bound is the screen width minus the same half width. For example, a 64 px
         // sprite on a 960 px screen gives x from 32 to 928 px.
-        pontoMaximo = Camera.main.GetScreenWidth() - (obj.GetComponent<exSprite>().width / 2f);
+        pontoMaximo = Camera.main.pixelWidth - (obj.GetComponent<exSprite>().width / 2f);
         pontoMaximo = Camera.main.ScreenToWorldPoint(new Vector2(pontoMaximo, obj.transform.position.y)).x;
 
         // Gerando um ponto random dado os tamanhos máximos e mínimos

@@ -88,7 +88,7 @@ namespace UnityEngine
 
         public static Camera main { get { return (Camera)Object.FindObjectOfType(typeof(Camera)); } }
 
-        public float GetScreenWidth() { return Width; }
+        public float pixelWidth { get { return Width; } }
 
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {
