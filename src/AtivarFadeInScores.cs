@@ -15,7 +15,7 @@ public class AtivarFadeInScores : MonoBehaviour
 	}
 
     /// <summary>
-    /// Probably an animation event, since nothing shown calls it.
+    /// Called by an animation event of the scores screen's "EntrarNaTela".
     /// </summary>
     void AtivarFadeIn()
     {

@@ -16,7 +16,7 @@ public class AtivarMenuScore : TouchableObject {
     }
 
     /// <summary>
-    /// Called at the end of the "Selecionado" animation, as no code shown calls it.
+    /// Called by an animation event at the end of the "Selecionado" animation.
     /// </summary>
     public void AtivarMenuScores()
     {

@@ -55,7 +55,7 @@ public class DetonarAsteroid : TouchableObject {
     }
 
     /// <summary>
-    /// Probably called from the explosion animation, since nothing shown calls it.
+    /// Called by an animation event at the end of the explosion animation.
     /// </summary>
     public void DeletarObjeto()
     {

@@ -7,8 +7,8 @@ public class Wave19 : AsteroidWave {
 	public Wave19() {}
 
 	/// <summary>
-	/// Fields are set before base.Start runs, so base.Start sees these delays; spawning first waits
-	/// until the gap from the start value 5 exceeds waveDelay.
+	/// Fields are set before base.Start runs, so base.Start sees these delays. It also resets
+	/// novoTempoUpdate to 0, so the first spawn waits one waveDelay.
 	/// </summary>
 	protected override void Start() {
 		gerenciador = gameObject.GetComponent<GerenciadorPontosEVida>();
