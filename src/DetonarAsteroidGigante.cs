@@ -26,8 +26,8 @@ public class DetonarAsteroidGigante : TouchableObject {
             gerenciadorJogo.pontos += pontos;
             // The explosion object follows this asteroid and destroys it later, so points are
             // given now but the object lives on until then.
-            GameObject asteroid = Instantiate(explosaoAsteroidGigante, transform.position, Quaternion.identity) as GameObject;
-            asteroid.GetComponent<DestruirAsteroidGigante>().asteroidGigante = this.gameObject;
+            GameObject explosao = Instantiate(explosaoAsteroidGigante, transform.position, Quaternion.identity) as GameObject;
+            explosao.GetComponent<DestruirAsteroidGigante>().asteroidGigante = this.gameObject;
 
             
         }

@@ -20,7 +20,6 @@ public class TouchInput : MonoBehaviour
         {
             touchPos = Input.touches[0];
 
-            ray = new Ray();
             ray = Camera.main.ScreenPointToRay(touchPos.position);
 
             // Hits farther than 15 world units from the camera are ignored.
